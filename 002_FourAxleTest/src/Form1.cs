@@ -1,5 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.Configuration;
 using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.IO;
 using System.IO.Ports;
@@ -11,6 +16,218 @@ namespace FourAxleTest
 {
     public partial class Form1 : Form
     {
+        public static Form1 form;
+        public MyView view;
+        public string datapath = Application.StartupPath + "\\data\\";
+        private int send_count = 0;
+        private int receive_count = 0;
+        private List<byte> frame = new List<byte>();
+        //示波器数据 (ten values a row)
+        private int Xpoints = 0, SaveXpoints = 0;
+        private List<double> SavePoints = new List<double>();
+        private string XcsvPath;
+        //二维数据 (x, y interleaved)
+        private int TwoPoints = 0, SaveTwoPoints = 0;
+        private List<double> TwoSavePoints = new List<double>();
+        private string XYcsvPath;
+        //三维数据 (pitch, yaw, roll triples)
+        private int PYRcounts = 0, SavePYRcounts = 0;
+        private List<double> PYRSavePoints = new List<double>();
+        private string PYRcsvPath;
+        private int ch = 0;
+
+        public Form1()
+        {
+            InitializeComponent();
+            form = this;
+            view = new MyView();
+            view.Dock = DockStyle.Fill;
+            panel4.Controls.Add(view);
+            Directory.CreateDirectory(datapath);
+        }
+        /// <summary>
+        /// 读取设置: each setting goes into the control field of its name (the port settings
+        /// into comboBox + name); an empty text keeps the designer's default.
+        /// </summary>
+        private void Form1_Load(object sender, EventArgs e)
+        {
+            comboBoxComNum.Items.AddRange(SerialPort.GetPortNames());
+            // 全选 first: its handler ticks or clears all ten channels, which are then restored one by one.
+            foreach (SettingsProperty p in Properties.Settings.Default.Properties.Cast<SettingsProperty>().OrderBy(p => p.Name != "checkBoxAllthorough"))
+            {
+                object value = Properties.Settings.Default[p.Name];
+                Control c = SettingControl(p.Name);
+                if (c is CheckBox)
+                    ((CheckBox)c).Checked = (bool)value;
+                else if (value is int)
+                    ((ComboBox)c).SelectedIndex = (int)value;
+                else if ((string)value != "")
+                    c.Text = (string)value;
+            }
+            for (int i = 1; i < 11; i++)
+                chartScope.Series["Series" + i].Enabled = ((CheckBox)SettingControl("checkBoxtd" + i)).Checked;
+        }
+        /// <summary>
+        /// 保存设置
+        /// </summary>
+        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            foreach (SettingsProperty p in Properties.Settings.Default.Properties)
+            {
+                Control c = SettingControl(p.Name);
+                if (c is CheckBox)
+                    Properties.Settings.Default[p.Name] = ((CheckBox)c).Checked;
+                else if (p.PropertyType == typeof(int))
+                    Properties.Settings.Default[p.Name] = ((ComboBox)c).SelectedIndex;
+                else
+                    Properties.Settings.Default[p.Name] = c.Text;
+            }
+            Properties.Settings.Default.Save();
+        }
+
+        private Control SettingControl(string name)
+        {
+            BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+            return (Control)(typeof(Form1).GetField(name, flags) ?? typeof(Form1).GetField("comboBox" + name, flags)).GetValue(this);
+        }
+        /// <summary>
+        /// 打开/关闭串口
+        /// </summary>
+        private void buttonOpenCom_Click(object sender, EventArgs e)
+        {
+            if (buttonOpenCom.Text == "打开串口")
+            {
+                try
+                {
+                    serialPortFourAxle.PortName = comboBoxComNum.Text;
+                    serialPortFourAxle.BaudRate = Convert.ToInt32(comboBoxBaudRate.Text);
+                    serialPortFourAxle.DataBits = Convert.ToInt32(comboBoxDataBits.Text);
+                    serialPortFourAxle.StopBits = new StopBits[] { StopBits.One, StopBits.OnePointFive, StopBits.Two }[comboBoxStopBits.SelectedIndex];
+                    // The parity list is in the order of the Parity enumeration.
+                    serialPortFourAxle.Parity = (Parity)comboBoxParity.SelectedIndex;
+                    serialPortFourAxle.Open();
+                }
+                catch (Exception error)
+                {
+                    MessageBox.Show(error.Message);
+                    return;
+                }
+                buttonOpenCom.Text = "关闭串口";
+                pictureBox1.Image = Properties.Resources.red;
+                timerReceive.Enabled = true;
+            }
+            else
+            {
+                timerReceive.Enabled = false;
+                serialPortFourAxle.Close();
+                buttonOpenCom.Text = "打开串口";
+                pictureBox1.Image = Properties.Resources.black;
+            }
+        }
+        /// <summary>
+        /// 接收数据: Mono raises no DataReceived, so this timer reads what has arrived.
+        /// </summary>
+        private void timerReceive_Tick(object sender, EventArgs e)
+        {
+            int n = serialPortFourAxle.BytesToRead;
+            if (n == 0)
+                return;
+            byte[] data = new byte[n];
+            n = serialPortFourAxle.Read(data, 0, n);
+            receive_count = receive_count + n;
+            ReceiveCount.Text = "R:" + receive_count.ToString();
+            if (checkBoxHexorStringRev.Checked)
+                richTextBoxControlpage.AppendText(BitConverter.ToString(data, 0, n).Replace('-', ' ') + " ");
+            else
+                richTextBoxControlpage.AppendText(serialPortFourAxle.Encoding.GetString(data, 0, n));
+            for (int i = 0; i < n; i++)
+                frame.Add(data[i]);
+            ReadFrames();
+        }
+        /// <summary>
+        /// 帧解析: F3 F4 func n d1 … dn sum. A wrong sum or an unknown func or length drops the F3, and
+        /// reading goes on from the next F3 F4; an incomplete frame waits for the next read.
+        /// </summary>
+        private void ReadFrames()
+        {
+            while (frame.Count >= 4)
+            {
+                int func = frame[2], len = frame[3];
+                if (frame[0] != 0xF3 || frame[1] != 0xF4 || !(func == 1 && len == 20 || func == 2 && len == 4 || func == 3 && len == 6))
+                {
+                    frame.RemoveAt(0);
+                    continue;
+                }
+                if (frame.Count < len + 5)
+                    return;
+                byte sum = 0;
+                for (int i = 0; i < len + 4; i++)
+                    sum += frame[i];
+                if (sum != frame[len + 4])
+                {
+                    frame.RemoveAt(0);
+                    continue;
+                }
+                double[] v = new double[len / 2];
+                for (int i = 0; i < v.Length; i++)
+                    v[i] = (short)(frame[4 + 2 * i] << 8 | frame[5 + 2 * i]);
+                frame.RemoveRange(0, len + 5);
+                if (func == 1 && checkBoxifMessage.Checked)
+                {
+                    TextBox[] factor = { textBox1, textBox2, textBox3, textBox4, textBox5, textBox6, textBox7, textBox8, textBox9, textBox10 };
+                    // After a clear the buffer starts again with the new points.
+                    if (Xpoints == 0)
+                        SavePoints.Clear();
+                    Xpoints++;
+                    for (int i = 0; i < 10; i++)
+                    {
+                        double y = v[i] * Factor(factor[i]);
+                        chartScope.Series["Series" + (i + 1)].Points.AddXY(Xpoints, y);
+                        SavePoints.Add(y);
+                    }
+                    X轴点数.Text = Xpoints.ToString();
+                }
+                if (func == 2 && checkBoxifMessageTwo.Checked)
+                {
+                    if (TwoPoints == 0)
+                        TwoSavePoints.Clear();
+                    double x = v[0] * Factor(textBox11), y = v[1] * Factor(textBox12);
+                    chartTwo.Series["Series1"].Points.AddXY(x, y);
+                    TwoSavePoints.Add(x);
+                    TwoSavePoints.Add(y);
+                    TwoPoints++;
+                    二维点数.Text = TwoPoints.ToString();
+                }
+                if (func == 3 && checkBoxPYR.Checked)
+                {
+                    if (PYRcounts == 0)
+                        PYRSavePoints.Clear();
+                    view.pitch = (float)(v[0] * Factor(textBox17));
+                    view.yaw = (float)(v[1] * Factor(textBox18));
+                    view.roll = (float)(v[2] * Factor(textBox19));
+                    PYRSavePoints.Add(view.pitch);
+                    PYRSavePoints.Add(view.yaw);
+                    PYRSavePoints.Add(view.roll);
+                    PYRcounts++;
+                    角度调整计数.Text = PYRcounts.ToString();
+                    view.Invalidate();
+                }
+            }
+        }
+        /// <summary>
+        /// 系数: a box that holds no number counts as 1.
+        /// </summary>
+        private static double Factor(TextBox box)
+        {
+            double f;
+            return double.TryParse(box.Text, out f) ? f : 1;
+        }
+
+        private void checkBoxwhiteblack_CheckedChanged(object sender, EventArgs e)
+        {
+            richTextBoxControlpage.BackColor = checkBoxwhiteblack.Checked ? Color.Black : SystemColors.Window;
+            richTextBoxControlpage.ForeColor = checkBoxwhiteblack.Checked ? Color.White : SystemColors.WindowText;
+        }
         /// <summary>
         /// 发送数据子程序
         /// </summary>

@@ -1,0 +1,62 @@
+using System;
+using System.Diagnostics;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace FourAxleTest.Tests
+{
+    /// <summary>Starts Form1 as Program does and reaches its private controls and handlers.</summary>
+    public sealed class Harness : IDisposable
+    {
+        const BindingFlags All = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+        public readonly Form1 Form;
+
+        public Harness(bool resetSettings = true)
+        {
+            if (!(SynchronizationContext.Current is WindowsFormsSynchronizationContext))
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            if (resetSettings)
+                Properties.Settings.Default.Reset();
+            Form = new Form1();
+            Form.Show();
+            Application.DoEvents();
+        }
+
+        public T Get<T>(string name)
+        {
+            return (T)typeof(Form1).GetField(name, All).GetValue(Form);
+        }
+
+        public void Set(string name, object value)
+        {
+            typeof(Form1).GetField(name, All).SetValue(Form, value);
+        }
+
+        public void Call(string handler, EventArgs e = null)
+        {
+            typeof(Form1).GetMethod(handler, All, null, new[] { typeof(object), e == null ? typeof(EventArgs) : e.GetType() }, null)
+                .Invoke(Form, new object[] { Form, e ?? EventArgs.Empty });
+        }
+
+        /// <summary>Runs the message loop until the condition holds, five seconds at most.</summary>
+        public static void Pump(Func<bool> until)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!until() && watch.ElapsedMilliseconds < 5000)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert.True(until());
+        }
+
+        public void Dispose()
+        {
+            Form.Dispose();
+        }
+    }
+}
