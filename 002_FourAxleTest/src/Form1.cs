@@ -1242,9 +1242,9 @@ namespace FourAxleTest
             textBox11.Text = "1";
             textBox12.Text = "1";
             textBox13.Text = "-1000";
-            textBox14.Text = "-1000";
+            textBox15.Text = "-1000";
             textBox14.Text = "1000";
-            textBox15.Text = "1000";
+            textBox16.Text = "1000";
             checkBoxErWeiPointsXAuto.Checked = false;
             checkBoxErWeiPointsYAuto.Checked = false;
             checkBoxifMessageTwo.Checked = true;
@@ -1383,7 +1383,7 @@ namespace FourAxleTest
             {
                 try
                 {
-                    chartTwo.ChartAreas["ChartArea1"].AxisX.Minimum = double.Parse(TmpTxt.Text);
+                    chartTwo.ChartAreas["ChartArea1"].AxisY.Minimum = double.Parse(TmpTxt.Text);
                 }
                 catch (Exception)
                 { }
@@ -1401,7 +1401,7 @@ namespace FourAxleTest
             {
                 try
                 {
-                    chartTwo.ChartAreas["ChartArea1"].AxisX.Maximum = double.Parse(TmpTxt.Text);
+                    chartTwo.ChartAreas["ChartArea1"].AxisY.Maximum = double.Parse(TmpTxt.Text);
                 }
                 catch (Exception)
                 { }
