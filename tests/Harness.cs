@@ -36,10 +36,10 @@ namespace FourAxleTest.Tests
             typeof(Form1).GetField(name, All).SetValue(Form, value);
         }
 
-        public void Call(string handler, EventArgs e = null)
+        public void Call(string handler, EventArgs e = null, object sender = null)
         {
             typeof(Form1).GetMethod(handler, All, null, new[] { typeof(object), e == null ? typeof(EventArgs) : e.GetType() }, null)
-                .Invoke(Form, new object[] { Form, e ?? EventArgs.Empty });
+                .Invoke(Form, new object[] { sender ?? Form, e ?? EventArgs.Empty });
         }
 
         /// <summary>Runs the message loop until the condition holds, five seconds at most.</summary>

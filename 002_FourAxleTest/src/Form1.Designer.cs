@@ -402,6 +402,7 @@ namespace FourAxleTest
             this.comboBoxXPoints.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxXPoints.Items.AddRange(new object[] {"Auto", "100", "500", "1000", "2000", "5000"});
             this.comboBoxXPoints.TextChanged += new System.EventHandler(this.comboBoxXPoints_TextChanged);
+            this.comboBoxXPoints.SelectedIndexChanged += new System.EventHandler(this.comboBoxXPoints_TextChanged);
             this.tableLayoutPanel2.Controls.Add(this.comboBoxXPoints);
             this.buttonSaveCsv.Text = "保存CSV";
             this.buttonSaveCsv.Click += new System.EventHandler(this.buttonSaveCsv_Click);
@@ -412,6 +413,7 @@ namespace FourAxleTest
             this.comboBoxYAbs.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxYAbs.Items.AddRange(new object[] {"Auto", "100", "500", "1000", "5000", "10000", "40000"});
             this.comboBoxYAbs.TextChanged += new System.EventHandler(this.comboBoxYAbs_TextChanged);
+            this.comboBoxYAbs.SelectedIndexChanged += new System.EventHandler(this.comboBoxYAbs_TextChanged);
             this.tableLayoutPanel2.Controls.Add(this.comboBoxYAbs);
             this.button8.Text = "打开文件夹";
             this.button8.Click += new System.EventHandler(this.button8_Click);
