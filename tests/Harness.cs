@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -14,6 +16,19 @@ namespace FourAxleTest.Tests
     {
         const BindingFlags All = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
         public readonly Form1 Form;
+
+        [DllImport("__Internal")]
+        static extern int mono_runtime_set_main_args(int argc, string[] argv);
+
+        /// <summary>
+        /// Mono's Application.StartupPath is the folder of the command line's first argument, here the
+        /// SDK's test host; the program is made to see itself started from the test output folder, where
+        /// plane.obj, cloth.jpg and data/ are, as the README's start command runs it.
+        /// </summary>
+        static Harness()
+        {
+            mono_runtime_set_main_args(1, new[] { Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FourAxleTest.exe") });
+        }
 
         public Harness(bool resetSettings = true)
         {
