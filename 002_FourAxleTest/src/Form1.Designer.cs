@@ -583,7 +583,7 @@ namespace FourAxleTest
             this.button12.Text = "发送坐标";
             this.button12.Click += new System.EventHandler(this.button12_Click);
             this.tableLayoutPanel4.Controls.Add(this.button12);
-            this.aaa111.AutoSize = true;
+            this.aaa111.Height = 60;
             this.aaa111.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.tabPage4.Controls.Add(this.aaa111);
             this.ClientSize = new System.Drawing.Size(1000, 680);
