@@ -68,9 +68,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
         }
     }
 
-    public class ChartArea
+    public class ChartArea : ChartNamedElement
     {
-        public string Name;
         public Axis AxisX { get; private set; }
         public Axis AxisY { get; private set; }
 
@@ -86,25 +85,37 @@ namespace System.Windows.Forms.DataVisualization.Charting
         }
     }
 
-    public class ChartAreaCollection
+    public class ChartNamedElement
     {
-        private readonly Chart chart;
-        private readonly List<ChartArea> areas = new List<ChartArea>();
+        public string Name;
+    }
 
-        internal ChartAreaCollection(Chart chart)
+    public class ChartNamedElementCollection<T> where T : ChartNamedElement
+    {
+        protected readonly Chart chart;
+        protected readonly List<T> items = new List<T>();
+
+        internal ChartNamedElementCollection(Chart chart)
         {
             this.chart = chart;
+        }
+
+        public T this[string name]
+        {
+            get { return items.Find(i => i.Name == name); }
+        }
+    }
+
+    public class ChartAreaCollection : ChartNamedElementCollection<ChartArea>
+    {
+        internal ChartAreaCollection(Chart chart) : base(chart)
+        {
         }
 
         public void Add(ChartArea area)
         {
             area.Attach(chart);
-            areas.Add(area);
-        }
-
-        public ChartArea this[string name]
-        {
-            get { return areas.Find(a => a.Name == name); }
+            items.Add(area);
         }
     }
 
@@ -158,9 +169,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
         }
     }
 
-    public class Series
+    public class Series : ChartNamedElement
     {
-        public string Name;
         internal readonly LineItem curve;
         private SeriesChartType chartType;
         public DataPointCollection Points { get; private set; }
@@ -198,14 +208,10 @@ namespace System.Windows.Forms.DataVisualization.Charting
         }
     }
 
-    public class SeriesCollection
+    public class SeriesCollection : ChartNamedElementCollection<Series>
     {
-        private readonly Chart chart;
-        private readonly List<Series> series = new List<Series>();
-
-        internal SeriesCollection(Chart chart)
+        internal SeriesCollection(Chart chart) : base(chart)
         {
-            this.chart = chart;
         }
 
         public void Add(Series s)
@@ -214,17 +220,12 @@ namespace System.Windows.Forms.DataVisualization.Charting
             s.ChartType = s.ChartType;
             s.Points.chart = chart;
             chart.GraphPane.CurveList.Add(s.curve);
-            series.Add(s);
-        }
-
-        public Series this[string name]
-        {
-            get { return series.Find(s => s.Name == name); }
+            items.Add(s);
         }
 
         internal Series Find(CurveItem curve)
         {
-            return series.Find(s => s.curve == curve);
+            return items.Find(s => s.curve == curve);
         }
     }
 
