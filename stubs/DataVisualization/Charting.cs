@@ -190,7 +190,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 chartType = value;
                 curve.Line.IsVisible = value == SeriesChartType.Line;
                 curve.Symbol.Type = value == SeriesChartType.Point ? SymbolType.Circle : SymbolType.None;
-                curve.Symbol.Fill = new Fill(curve.Color);
                 curve.Symbol.Size = 4;
             }
         }
@@ -217,7 +216,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public void Add(Series s)
         {
             s.curve.Color = chart.NextColor();
-            s.ChartType = s.ChartType;
+            s.curve.Symbol.Fill = new Fill(s.curve.Color);
             s.Points.chart = chart;
             chart.GraphPane.CurveList.Add(s.curve);
             items.Add(s);
