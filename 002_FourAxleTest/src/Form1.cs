@@ -613,12 +613,12 @@ namespace FourAxleTest
         private void bgWorkerUpdataview_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
 
-            // Runs on the worker thread, not the UI thread. Sleep(1) between calls gives up the
-            // processor on each pass until cancellation is requested.
+            // The worker keeps the pace: each pass runs on the UI thread, and Sleep(1) between calls
+            // gives up the processor on each pass until cancellation is requested.
             while (!bgWorkerUpdataview.CancellationPending)
             {
 
-                view.Loop();
+                Invoke(new MethodInvoker(view.Loop));
                 System.Threading.Thread.Sleep(1);
             }
 

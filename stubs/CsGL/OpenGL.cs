@@ -27,16 +27,6 @@ namespace CsGL.OpenGL
             InitGLContext();
         }
 
-        /// <summary>
-        /// The 3D view's loop runs on a worker thread and calls Update after Invalidate; Mono's controls
-        /// paint only on their own thread, so there the invalidated control is left to repaint itself.
-        /// </summary>
-        public new void Update()
-        {
-            if (!InvokeRequired)
-                base.Update();
-        }
-
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
