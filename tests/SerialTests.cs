@@ -150,6 +150,45 @@ namespace FourAxleTest.Tests
         }
 
         [Fact]
+        public void TimedSendRepeatsTheTextUntilUntickedAndLocksThePeriod()
+        {
+            using (Board board = new Board())
+            using (Harness h = Open(board))
+            {
+                h.Get<RichTextBox>("richTextBoxSend").Text = "ab";
+                h.Get<TextBox>("textBoxCyc").Text = "50";
+                CheckBox timing = h.Get<CheckBox>("checkBoxTiming");
+                timing.Checked = true;
+                Assert.False(h.Get<TextBox>("textBoxCyc").Enabled);
+                Label sent = h.Get<Label>("SendCount");
+                Harness.Pump(() => sent.Text == "S:4");
+                timing.Checked = false;
+                Assert.True(h.Get<TextBox>("textBoxCyc").Enabled);
+                string count = sent.Text;
+                Stopwatch watch = Stopwatch.StartNew();
+                Harness.Pump(() => watch.ElapsedMilliseconds > 300);
+                Assert.Equal(count, sent.Text);
+                int sends = int.Parse(count.Substring(2)) / 2;
+                Assert.Equal(Encoding.ASCII.GetBytes(string.Concat(Enumerable.Repeat("ab", sends))), board.Read(100));
+            }
+        }
+
+        [Fact]
+        public void OpeningAScriptAddsItsFirstTwentyLinesAfterTheSendText()
+        {
+            string path = Path.GetTempFileName();
+            File.WriteAllLines(path, Enumerable.Range(1, 25).Select(i => "line" + i));
+            using (Harness h = new Harness())
+            {
+                h.Get<RichTextBox>("richTextBoxSend").Text = "held";
+                h.Get<TextBox>("textBoxJbPath").Text = path;
+                h.Call("buttonopenJbPath_Click");
+                File.Delete(path);
+                Assert.Equal("held" + string.Concat(Enumerable.Range(1, 20).Select(i => "line" + i + "\r\n")), h.Get<RichTextBox>("richTextBoxSend").Text);
+            }
+        }
+
+        [Fact]
         public void ReceivedBytesShowAsTextOrHexAndAreCounted()
         {
             using (Board board = new Board())
