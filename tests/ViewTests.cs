@@ -50,22 +50,28 @@ namespace FourAxleTest.Tests
             return new[] { before, Camera(h.Form) };
         }
 
+        /// <summary>
+        /// Mouse look starts with a left click while 3D control is ticked; the loop is then stopped so
+        /// that each Loop a test calls is the only one.
+        /// </summary>
+        static void StartMouseLook(Harness h)
+        {
+            h.Get<TabControl>("tabControl1").SelectedIndex = 3;
+            Application.DoEvents();
+            h.Form.checkBox3Dcontrol.Checked = true;
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(h.Form.view, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0) });
+            h.Form.checkBox3Dcontrol.Checked = false;
+            var worker = h.Get<System.ComponentModel.BackgroundWorker>("bgWorkerUpdataview");
+            Harness.Pump(() => !worker.IsBusy);
+        }
+
         [Fact]
         public void CameraMovesAlongTheViewWithWAndStrafesAtRightAnglesWithD()
         {
             using (Harness h = new Harness())
             {
-                h.Get<TabControl>("tabControl1").SelectedIndex = 3;
-                Application.DoEvents();
-                // Mouse look starts with a left click while 3D control is ticked; the loop is then stopped
-                // so that each Loop below is the only one.
-                h.Form.checkBox3Dcontrol.Checked = true;
-                typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(h.Form.view, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0) });
-                h.Form.checkBox3Dcontrol.Checked = false;
-                var worker = h.Get<System.ComponentModel.BackgroundWorker>("bgWorkerUpdataview");
-                Harness.Pump(() => !worker.IsBusy);
-
+                StartMouseLook(h);
                 float[][] w = Step(h, Keys.W);
                 float[] d = Direction(w[1]);
                 float length = (float)Math.Sqrt(d[0] * d[0] + d[1] * d[1] + d[2] * d[2]);
@@ -85,6 +91,33 @@ namespace FourAxleTest.Tests
                 Assert.Equal(0f, s[1][1] - s[0][1], 3);
                 Assert.Equal(0.5f * d[0] / flat, s[1][2] - s[0][2], 3);
                 Assert.Equal(s[1][3] - s[0][3], s[1][0] - s[0][0], 3);
+            }
+        }
+
+        [Fact]
+        public void MouseLookUpOrDownStopsBeforeTheViewPassesTheVertical()
+        {
+            using (Harness h = new Harness())
+            {
+                StartMouseLook(h);
+                h.Call("button11_Click");
+                MyView view = h.Form.view;
+                FieldInfo corner = typeof(MyView).GetField("p", BindingFlags.Instance | BindingFlags.NonPublic);
+                foreach (int pixels in new[] { 200, -200 })
+                {
+                    // Each Loop finds the pointer this many pixels above the view's centre: 0.2 rad
+                    // up or down a step, four radians in all.
+                    for (int i = 0; i < 20; i++)
+                    {
+                        System.Drawing.Point mouse = Control.MousePosition;
+                        corner.SetValue(view, new System.Drawing.Point(mouse.X - view.Width / 2, mouse.Y + pixels - view.Height / 2));
+                        view.Loop();
+                    }
+                    float[] d = Direction(Camera(h.Form));
+                    Assert.Equal(Math.Sign(pixels), Math.Sign(d[1]));
+                    // Still facing the way the reset camera faces (7.3, -5.34, 4.27) on the ground.
+                    Assert.True(d[0] * 7.3f + d[2] * 4.27f > 0);
+                }
             }
         }
 

@@ -23,7 +23,7 @@ namespace FourAxleTest
 
         private bool W, S, A, D, Q, E;
         private bool Mouse;
-        private float mouseupdown = 1000000000;
+        private float mouseupdown = 1.0f;
 
         public uint[] textures = new uint[2];
         public float pitch = 0f, yaw = 180f, roll = 0;
@@ -57,10 +57,12 @@ namespace FourAxleTest
 
         /// <summary>
         /// The three vectors take the place of the camera position, look-at point and up vector as
-        /// they are; nothing is normalised here.
+        /// they are; nothing is normalised here. The up and down turn of mouse look is counted again
+        /// from this pose.
         /// </summary>
         public void updateview(Vector3 a, Vector3 b, Vector3 c)
         {
+            currentRotX = 0;
             m_Position = a;
             m_View = b;
             m_UpVector = c;
@@ -86,7 +88,7 @@ namespace FourAxleTest
             if (e.Button == System.Windows.Forms.MouseButtons.Left && Form1.form.checkBox3Dcontrol.Checked)
             {
                 Select();
-                p = PointToScreen(Location);
+                p = PointToScreen(Point.Empty);
                 viewWidth = this.Size.Width;
                 viewHeight = this.Size.Height;
                 SetCursorPos(p.X + viewWidth / 2, p.Y + viewHeight / 2);
@@ -156,7 +158,8 @@ namespace FourAxleTest
             angleY = ((p.X + viewWidth / 2) - screenPoint.X) / 1000.0f;
             angleZ = ((p.Y + viewHeight / 2) - screenPoint.Y) / 1000.0f;
             // currentRotX adds up the total vertical turn, so the up and down limit is checked
-            // against the sum and not against a single step.
+            // against the sum and not against a single step; lastRotX keeps the sum before it.
+            lastRotX = currentRotX;
             currentRotX += angleZ;
             // Control the up and down movement to make sure we can't pass over our head
             // We cap the up and down view to a certain angle. Same for below.
@@ -453,6 +456,7 @@ namespace FourAxleTest
 
             GL.glTexImage2D(OpenGL.GL_TEXTURE_2D, 0, (int)OpenGL.GL_RGB8, image.Width, image.Height, 0, OpenGL.GL_BGRA, OpenGL.GL_UNSIGNED_BYTE, bitmapdata.Scan0);
             image.UnlockBits(bitmapdata);
+            image.Dispose();
         }
 
         protected override void OnSizeChanged(EventArgs e)
