@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
@@ -67,6 +68,26 @@ namespace FourAxleTest.Tests
                 Thread.Sleep(10);
             }
             Assert.True(until());
+        }
+
+        /// <summary>Runs the action and the message loop until a message box has come up, and closes it.</summary>
+        public static void ExpectMessage(Action act)
+        {
+            bool shown = false;
+            using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                closer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != Form1.form).ToArray())
+                    {
+                        shown = true;
+                        f.Close();
+                    }
+                };
+                closer.Start();
+                act();
+                Pump(() => shown);
+            }
         }
 
         public void Dispose()

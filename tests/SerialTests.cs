@@ -111,20 +111,7 @@ namespace FourAxleTest.Tests
             using (Harness h = new Harness())
             {
                 h.Get<ComboBox>("comboBoxComNum").Text = "/dev/ttyNoSuchPort";
-                bool shown = false;
-                System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 200 };
-                closer.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != h.Form).ToArray())
-                    {
-                        shown = true;
-                        f.Close();
-                    }
-                };
-                closer.Start();
-                h.Call("buttonOpenCom_Click");
-                closer.Stop();
-                Assert.True(shown);
+                Harness.ExpectMessage(() => h.Call("buttonOpenCom_Click"));
                 Assert.Equal("打开串口", h.Get<Button>("buttonOpenCom").Text);
                 Assert.False(h.Get<SerialPort>("serialPortFourAxle").IsOpen);
             }
@@ -156,8 +143,13 @@ namespace FourAxleTest.Tests
             using (Harness h = Open(board))
             {
                 h.Get<RichTextBox>("richTextBoxSend").Text = "ab";
-                h.Get<TextBox>("textBoxCyc").Text = "50";
                 CheckBox timing = h.Get<CheckBox>("checkBoxTiming");
+                // A period the timer refuses shows its message and leaves timed send off.
+                h.Get<TextBox>("textBoxCyc").Text = "0";
+                Harness.ExpectMessage(() => timing.Checked = true);
+                Assert.False(timing.Checked);
+                Assert.True(h.Get<TextBox>("textBoxCyc").Enabled);
+                h.Get<TextBox>("textBoxCyc").Text = "50";
                 timing.Checked = true;
                 Assert.False(h.Get<TextBox>("textBoxCyc").Enabled);
                 Label sent = h.Get<Label>("SendCount");
@@ -181,6 +173,8 @@ namespace FourAxleTest.Tests
             using (Harness h = new Harness())
             {
                 h.Get<RichTextBox>("richTextBoxSend").Text = "held";
+                // An empty path shows the reader's message and adds nothing.
+                Harness.ExpectMessage(() => h.Call("buttonopenJbPath_Click"));
                 h.Get<TextBox>("textBoxJbPath").Text = path;
                 h.Call("buttonopenJbPath_Click");
                 File.Delete(path);
@@ -265,6 +259,9 @@ namespace FourAxleTest.Tests
             using (Board board = new Board())
             using (Harness h = Open(board))
             {
+                // An empty box shows the parse message and sends nothing.
+                h.Get<TextBox>("textBox24").Text = "";
+                Harness.ExpectMessage(() => h.Call("button12_Click"));
                 h.Get<TextBox>("textBox23").Text = "300";
                 h.Get<TextBox>("textBox24").Text = "2";
                 h.Get<TextBox>("textBox25").Text = "65535";

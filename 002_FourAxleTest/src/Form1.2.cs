@@ -325,28 +325,36 @@ namespace FourAxleTest
 
         private void button12_Click(object sender, EventArgs e)
         {
-            // Each value is parsed as UInt32 and then cast to char, which keeps only the low 16
-            // bits, so 70000 is sent as 4464. Empty, non-numeric or negative text makes Parse
-            // throw here.
-            char sendx = (char)UInt32.Parse(textBox23.Text);
-            char sendy = (char)UInt32.Parse(textBox24.Text);
-            char sendz = (char)UInt32.Parse(textBox25.Text);
+            try
+            {
+                // Each value is parsed as UInt32 and then cast to char, which keeps only the low 16
+                // bits, so 70000 is sent as 4464. Empty, non-numeric or negative text makes Parse
+                // throw, and a closed port makes Write throw; the message is shown and nothing is
+                // sent.
+                char sendx = (char)UInt32.Parse(textBox23.Text);
+                char sendy = (char)UInt32.Parse(textBox24.Text);
+                char sendz = (char)UInt32.Parse(textBox25.Text);
 
-            // Each coordinate is split big-endian, high byte first. For example, 300 becomes 0x01,
-            // 0x2C.
-            byte[] showX = new byte[2] { (byte)(sendx >> 8), (byte)(sendx & 0xff) };
-            byte[] showY = new byte[2] { (byte)(sendy >> 8), (byte)(sendy & 0xff) };
-            byte[] showZ = new byte[2] { (byte)(sendz >> 8), (byte)(sendz & 0xff) };
-            // The frame is 11 bytes: four fixed leading bytes, X, Y and Z as two bytes each, then
-            // one checksum byte. The checksum slot starts at 0 and is filled below.
-            byte[] writeBuffer = new byte[11] { 0xf3, 0xf4, 0x01, 0x06, showX[0], showX[1], showY[0], showY[1], showZ[0], showZ[1],0 };
-            byte sumVal = 0x00;
-            // The checksum is the byte sum of the first 10 bytes and wraps modulo 256. For
-            // example, sums of 0x1F0 and 0x0F0 give the same byte.
-            for (int i = 0; i < 10; i++)
-                sumVal += writeBuffer[i];
-            writeBuffer[10] = sumVal;
-            serialPortFourAxle.Write(writeBuffer, 0, 11);
+                // Each coordinate is split big-endian, high byte first. For example, 300 becomes 0x01,
+                // 0x2C.
+                byte[] showX = new byte[2] { (byte)(sendx >> 8), (byte)(sendx & 0xff) };
+                byte[] showY = new byte[2] { (byte)(sendy >> 8), (byte)(sendy & 0xff) };
+                byte[] showZ = new byte[2] { (byte)(sendz >> 8), (byte)(sendz & 0xff) };
+                // The frame is 11 bytes: four fixed leading bytes, X, Y and Z as two bytes each, then
+                // one checksum byte. The checksum slot starts at 0 and is filled below.
+                byte[] writeBuffer = new byte[11] { 0xf3, 0xf4, 0x01, 0x06, showX[0], showX[1], showY[0], showY[1], showZ[0], showZ[1],0 };
+                byte sumVal = 0x00;
+                // The checksum is the byte sum of the first 10 bytes and wraps modulo 256. For
+                // example, sums of 0x1F0 and 0x0F0 give the same byte.
+                for (int i = 0; i < 10; i++)
+                    sumVal += writeBuffer[i];
+                writeBuffer[10] = sumVal;
+                serialPortFourAxle.Write(writeBuffer, 0, 11);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
 
         protected override void Dispose(bool disposing)

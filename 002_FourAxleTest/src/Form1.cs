@@ -343,10 +343,19 @@ namespace FourAxleTest
                 //使能定时器
                 this.textBoxCyc.Enabled = false;
                 // The key filter passes only digits and backspace, and textBoxCyc_Leave refills an
-                // empty box, so this parse normally sees digits. A value above int range throws,
-                // and Timer.Interval rejects values below 1.
-                int i_cyc = Convert.ToInt32(this.textBoxCyc.Text);
-                Sendtimer.Interval = i_cyc;
+                // empty box, so this parse normally sees digits. A value above int range, or a
+                // period below 1, shows its message and unticks the box.
+                try
+                {
+                    int i_cyc = Convert.ToInt32(this.textBoxCyc.Text);
+                    Sendtimer.Interval = i_cyc;
+                }
+                catch (Exception error)
+                {
+                    MessageBox.Show(error.Message);
+                    TmpChk.Checked = false;
+                    return;
+                }
                 Sendtimer.Enabled = true;
             }
             else
@@ -420,9 +429,18 @@ namespace FourAxleTest
         private void buttonopenJbPath_Click(object sender, EventArgs e)
         {
             string sem = "";
-            // textBoxJbPath must name an existing file; StreamReader throws on an empty or missing
-            // path, and nothing here catches it.
-            StreamReader read = new StreamReader(textBoxJbPath.Text);
+            // textBoxJbPath must name an existing file; on an empty or missing path StreamReader
+            // throws, and its message is shown.
+            StreamReader read;
+            try
+            {
+                read = new StreamReader(textBoxJbPath.Text);
+            }
+            catch (Exception error)
+            {
+                MessageBox.Show(error.Message);
+                return;
+            }
             int timeOut = 0;
             while (true)
             {
