@@ -287,5 +287,20 @@ namespace FourAxleTest.Tests
                 Assert.Equal(new[] { "X,Y1,Y2,Y3,Y4,Y5,Y6,Y7,Y8,Y9,Y10", "1,100,-100,200,-200,300,-300,400,-400,500,-500", "2,100,-100,200,-200,300,-300,400,-400,500,-500" }, rows);
             }
         }
+
+        [Fact]
+        public void CsvExportIntoAMissingFolderShowsTheErrorOnEachPage()
+        {
+            using (Harness h = new Harness())
+            {
+                h.Form.datapath = "/no/such/folder/";
+                foreach (string[] page in new[] { new[] { "Xpoints", "buttonSaveCsv" }, new[] { "TwoPoints", "button4" }, new[] { "PYRcounts", "button7" } })
+                {
+                    h.Set(page[0], 1);
+                    Harness.ExpectMessage(() => h.Call(page[1] + "_Click"));
+                    Assert.Equal("保存CSV", h.Get<Button>(page[1]).Text);
+                }
+            }
+        }
     }
 }

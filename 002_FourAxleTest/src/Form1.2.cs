@@ -107,6 +107,8 @@ namespace FourAxleTest
         {
             button4.Text = "保存CSV";
             progressBarSavePoints.Value = 0;
+            if (e.Error != null)
+                MessageBox.Show(e.Error.Message);
         }
         //限制只能输入数字
         private void textBox17_KeyPress(object sender, KeyPressEventArgs e)
@@ -249,6 +251,8 @@ namespace FourAxleTest
         {
             button7.Text = "保存CSV";
             progressBarSavePoints.Value = 0;
+            if (e.Error != null)
+                MessageBox.Show(e.Error.Message);
         }
 
 

@@ -1207,9 +1207,11 @@ namespace FourAxleTest
         private void bgWorkerCsv_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
             // Runs after completion, cancellation or an exception in DoWork, so the button and bar
-            // return to their idle state.
+            // return to their idle state; an exception's message is shown.
             buttonSaveCsv.Text = "保存CSV";
             progressBarSavePoints.Value = 0;
+            if (e.Error != null)
+                MessageBox.Show(e.Error.Message);
         }
 
         private void X轴点数_Click(object sender, EventArgs e)
