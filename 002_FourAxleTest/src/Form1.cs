@@ -400,9 +400,9 @@ namespace FourAxleTest
                 try
                 {
                     string tmpDataStr = richTextBoxControlpage.Text.ToString();
-                    // The text goes after any existing contents of the file, and the file is
+                    // The text replaces the file, as the overwrite prompt confirmed, and the file is
                     // created if absent.
-                    File.AppendAllText(fileDialog.FileName, tmpDataStr);
+                    File.WriteAllText(fileDialog.FileName, tmpDataStr);
                 }
                 catch (Exception exp)
                 {
@@ -1296,11 +1296,14 @@ namespace FourAxleTest
         {
             if (checkBoxErWeiPointsXAuto.Checked)
             {
+                chartTwo.ChartAreas["ChartArea1"].AxisX.Minimum = double.NaN;
                 chartTwo.ChartAreas["ChartArea1"].AxisX.Maximum = double.NaN;
             }
             else
             {
-                chartTwo.ChartAreas["ChartArea1"].AxisX.Maximum = double.NaN;
+                // The range boxes' own handlers put the manual range back.
+                textBox13_KeyUp(textBox13, null);
+                textBox14_KeyUp(textBox14, null);
             }
         }
 
@@ -1308,11 +1311,13 @@ namespace FourAxleTest
         {
             if (checkBoxErWeiPointsYAuto.Checked)
             {
+                chartTwo.ChartAreas["ChartArea1"].AxisY.Minimum = double.NaN;
                 chartTwo.ChartAreas["ChartArea1"].AxisY.Maximum = double.NaN;
             }
             else
             {
-                chartTwo.ChartAreas["ChartArea1"].AxisY.Maximum = double.NaN;
+                textBox15_KeyUp(textBox15, null);
+                textBox16_KeyUp(textBox16, null);
             }
         }
         /**********限制文本************************************/
