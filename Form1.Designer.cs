@@ -150,7 +150,7 @@ namespace FourAxleTest
             this.label22 = new System.Windows.Forms.Label();
             this.textBox25 = new System.Windows.Forms.TextBox();
             this.button12 = new System.Windows.Forms.Button();
-            this.aaa111 = new System.Windows.Forms.Label();
+            this.labelCamera = new System.Windows.Forms.Label();
             this.chartScope.ChartAreas.Add(new System.Windows.Forms.DataVisualization.Charting.ChartArea("ChartArea1"));
             this.chartScope.Series.Add(new System.Windows.Forms.DataVisualization.Charting.Series("Series1") { ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Line });
             this.chartScope.Series.Add(new System.Windows.Forms.DataVisualization.Charting.Series("Series2") { ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Line });
@@ -583,9 +583,9 @@ namespace FourAxleTest
             this.button12.Text = "发送坐标";
             this.button12.Click += new System.EventHandler(this.button12_Click);
             this.tableLayoutPanel4.Controls.Add(this.button12);
-            this.aaa111.Height = 60;
-            this.aaa111.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.tabPage4.Controls.Add(this.aaa111);
+            this.labelCamera.Height = 60;
+            this.labelCamera.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.tabPage4.Controls.Add(this.labelCamera);
             this.ClientSize = new System.Drawing.Size(1000, 680);
             this.Text = "四轴测试";
             this.Load += new System.EventHandler(this.Form1_Load);
@@ -736,6 +736,6 @@ namespace FourAxleTest
         private System.Windows.Forms.Label label22;
         private System.Windows.Forms.TextBox textBox25;
         private System.Windows.Forms.Button button12;
-        public System.Windows.Forms.Label aaa111;
+        public System.Windows.Forms.Label labelCamera;
     }
 }

@@ -630,7 +630,7 @@ namespace FourAxleTest
                 ViewByMouse();
                 KeyBoardLoop(m_Speed);
             }
-            Form1.form.aaa111.Text="\r\nm_Position = " + m_Position.x + " " + m_Position.y + " " + m_Position.z+"\r\nm_View = "+m_View.x+" "+m_View.y+" "+m_View.z+ "\r\nm_UpVector = "+m_UpVector.x+" "+m_UpVector.y+" "+m_UpVector.z;
+            Form1.form.labelCamera.Text="\r\nm_Position = " + m_Position.x + " " + m_Position.y + " " + m_Position.z+"\r\nm_View = "+m_View.x+" "+m_View.y+" "+m_View.z+ "\r\nm_UpVector = "+m_UpVector.x+" "+m_UpVector.y+" "+m_UpVector.z;
             
             Invalidate();                                       // Redraw the rendering context.
             Update();										// Update the OpenGLControl.

@@ -27,8 +27,8 @@ namespace FourAxleTest.Tests
 
         static float[] Camera(Form1 form)
         {
-            // aaa111: "\r\nm_Position = x y z\r\nm_View = x y z\r\nm_UpVector = x y z"
-            return form.aaa111.Text.Split(new[] { ' ', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries)
+            // labelCamera: "\r\nm_Position = x y z\r\nm_View = x y z\r\nm_UpVector = x y z"
+            return form.labelCamera.Text.Split(new[] { ' ', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries)
                 .Where(s => !s.StartsWith("m_") && s != "=").Select(float.Parse).ToArray();
         }
 
