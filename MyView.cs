@@ -317,11 +317,11 @@ namespace FourAxleTest
             }
             if (A)
             {
-                yawCamera(-s);
+                strafeCamera(-s);
             }
             if (D)
             {
-                yawCamera(s);
+                strafeCamera(s);
             }
             if (Q)
             {
@@ -354,25 +354,25 @@ namespace FourAxleTest
         /// Strafes sideways along view × up. Moving both points by the same amount keeps the
         /// direction the camera faces unchanged.
         /// </summary>
-        private void yawCamera(float speed)
+        private void strafeCamera(float speed)
         {
             // Get our view vector (The direction we are facing)
-            Vector3 viewC;
-            Vector3 yewC = new Vector3(m_View.x - m_Position.x, m_View.y - m_Position.y, m_View.z - m_Position.z);
+            Vector3 unitStrafe;
+            Vector3 strafe = new Vector3(m_View.x - m_Position.x, m_View.y - m_Position.y, m_View.z - m_Position.z);
 
             // Calculate our cross product with the view vector and up vector
-            yewC = yewC.crossProduct(m_UpVector);
+            strafe = strafe.crossProduct(m_UpVector);
 
             // Normalize our strafe vector
-            viewC = yewC.normalize();
+            unitStrafe = strafe.normalize();
 
             // Add the strafe vector to our position
-            m_Position.x += viewC.x * speed;
-            m_Position.z += viewC.z * speed;
+            m_Position.x += unitStrafe.x * speed;
+            m_Position.z += unitStrafe.z * speed;
 
             // Add the strafe vector to our view
-            m_View.x += viewC.x * speed;
-            m_View.z += viewC.z * speed;
+            m_View.x += unitStrafe.x * speed;
+            m_View.z += unitStrafe.z * speed;
 
         }
 
