@@ -428,7 +428,7 @@ namespace FourAxleTest
         /// </summary>
         private void buttonopenJbPath_Click(object sender, EventArgs e)
         {
-            string sem = "";
+            string line = "";
             // textBoxJbPath must name an existing file; on an empty or missing path StreamReader
             // throws, and its message is shown.
             StreamReader read;
@@ -441,18 +441,18 @@ namespace FourAxleTest
                 MessageBox.Show(error.Message);
                 return;
             }
-            int timeOut = 0;
+            int lineCount = 0;
             while (true)
             {
-                timeOut += 1;
+                lineCount += 1;
                 // ReadLine returns null at end of file, and that null is still appended with
                 // "\r\n", so a short file gets one extra empty line. Example: a three-line file
                 // adds four lines, the last one empty.
-                sem = read.ReadLine();
-                richTextBoxSend.Text = richTextBoxSend.Text + sem + "\r\n";
+                line = read.ReadLine();
+                richTextBoxSend.Text = richTextBoxSend.Text + line + "\r\n";
                 // At most 20 lines are read, and a longer file stops after its twentieth line.
                 // Lines are added after whatever richTextBoxSend already holds.
-                if (sem == null || timeOut == 20)
+                if (line == null || lineCount == 20)
                 {
                     read.Close();
                     break;
