@@ -263,20 +263,18 @@ namespace FourAxleTest
                     if (senddatapro.Length - i != 1)
                     {
                         //hex数据 按换行发送 非hex加换行
-                        byte[] temp1 = Function.convertToByte(senddatapro[i].Trim(), true);
-                        int data_2_buffer2 = temp1.Length;
-                        serialPortFourAxle.Write(temp1, 0, data_2_buffer2);
+                        byte[] hexBytes = Function.convertToByte(senddatapro[i].Trim(), true);
+                        serialPortFourAxle.Write(hexBytes, 0, hexBytes.Length);
                         // Each line's count replaces num_senddata and is added to send_count once
                         // per line, so the total grows line by line.
-                        num_senddata = data_2_buffer2;
+                        num_senddata = hexBytes.Length;
                     }
                     if (senddatapro.Length - i == 1)
                     {
                         //hex数据 按换行发送 非hex加换行
-                        byte[] temp1 = Function.convertToByte(senddatapro[i].Trim(), checkBoxSendnew.Checked);
-                        int data_2_buffer2 = temp1.Length;
-                        serialPortFourAxle.Write(temp1, 0, data_2_buffer2);
-                        num_senddata = data_2_buffer2;
+                        byte[] hexBytes = Function.convertToByte(senddatapro[i].Trim(), checkBoxSendnew.Checked);
+                        serialPortFourAxle.Write(hexBytes, 0, hexBytes.Length);
+                        num_senddata = hexBytes.Length;
                     }
 
                 }
@@ -324,7 +322,6 @@ namespace FourAxleTest
         /// </summary>
         private void textBoxCyc_KeyPress(object sender, KeyPressEventArgs e)
         {
-            TextBox TmpTxt = (TextBox)sender;
             // Only digits and Backspace (8) get through, which keeps the period a whole number of
             // milliseconds.
             if ((e.KeyChar < '0' || e.KeyChar > '9') && e.KeyChar != (char)8)
@@ -347,8 +344,7 @@ namespace FourAxleTest
                 // period below 1, shows its message and unticks the box.
                 try
                 {
-                    int i_cyc = Convert.ToInt32(this.textBoxCyc.Text);
-                    Sendtimer.Interval = i_cyc;
+                    Sendtimer.Interval = Convert.ToInt32(this.textBoxCyc.Text);
                 }
                 catch (Exception error)
                 {
@@ -399,10 +395,9 @@ namespace FourAxleTest
             {
                 try
                 {
-                    string tmpDataStr = richTextBoxControlpage.Text.ToString();
                     // The text replaces the file, as the overwrite prompt confirmed, and the file is
                     // created if absent.
-                    File.WriteAllText(fileDialog.FileName, tmpDataStr);
+                    File.WriteAllText(fileDialog.FileName, richTextBoxControlpage.Text);
                 }
                 catch (Exception exp)
                 {
@@ -478,10 +473,10 @@ namespace FourAxleTest
         /// </summary>
         private void ceshiyongdingshiqi_Tick(object sender, EventArgs e)
         {
-            Random aa = new Random();
+            Random random = new Random();
             // Next(-1000, 1000) returns -1000 to 999, so Y runs from -10.00 to 9.99 in steps of
             // 0.01. ch gives each point the next X.
-            chartTwo.Series["Series1"].Points.AddXY(ch, (double)aa.Next(-1000, 1000) / 100.0);
+            chartTwo.Series["Series1"].Points.AddXY(ch, random.Next(-1000, 1000) / 100.0);
             ch++;
 
         }
@@ -572,8 +567,7 @@ namespace FourAxleTest
                 {
                     try
                     {
-                        double TmpV = double.Parse(comboBoxXPoints.Text);
-                        chartScope.ChartAreas["ChartArea1"].AxisX.Maximum = TmpV;
+                        chartScope.ChartAreas["ChartArea1"].AxisX.Maximum = double.Parse(comboBoxXPoints.Text);
 
                     }
                     catch (Exception error)
@@ -698,7 +692,7 @@ namespace FourAxleTest
 
         private void textBoxCyc_Leave(object sender, EventArgs e)
         {
-            if (textBoxCyc.Text.ToString() == "" || textBoxCyc.Text.ToString() == null)
+            if (textBoxCyc.Text == "" || textBoxCyc.Text == null)
             {
                 // An emptied period box returns to 1000 ms.
                 textBoxCyc.Text = "1000";

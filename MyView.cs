@@ -485,7 +485,7 @@ namespace FourAxleTest
             OpenGL.glLoadIdentity();
 
             // Calculate The Aspect Ratio Of The Window
-            GLU.gluPerspective(45.0f, (double)userControlSize.Width / (double)userControlSize.Height, 0.1f, 100);
+            GLU.gluPerspective(45.0f, (double)userControlSize.Width / userControlSize.Height, 0.1f, 100);
 
             //  Select The Modelview Matrix
             OpenGL.glMatrixMode(OpenGL.GL_MODELVIEW);
